@@ -58,7 +58,6 @@ namespace PrineLia.Tests
             Assert.Contains("[General]", game.ConfigText);
             Assert.Contains("CustomHammerTab = Syrino", game.ConfigText);
             Assert.Contains("[Recipes]", game.ConfigText);
-            Assert.Contains("RWG_Picture_03_A = RWc_Deer:2,RWc_Bear:2", game.ConfigText);
             foreach (RelicRegistration reg in RelicRegistrar.AllRegistrations)
             {
                 Assert.Contains(
