@@ -72,9 +72,8 @@ namespace PrineLia.Tests
         public void RegistrationPutsTheRelicsInTheHammer()
         {
             Assert.Equal(RelicRegistrar.AllRegistrations.Select(reg => reg.PrefabName), Pieces.Select(custom => custom.PiecePrefab.name));
-            foreach (CustomPiece custom in Pieces)
+            foreach ((RelicRegistration reg, CustomPiece custom) in RelicRegistrar.AllRegistrations.Zip(Pieces))
             {
-                RelicRegistration reg = RelicRegistrar.AllRegistrations.Single(registration => registration.PrefabName == custom.PiecePrefab.name);
                 GameObject prefab = custom.PiecePrefab;
                 Piece piece = prefab.GetComponent<Piece>();
                 Assert.Equal("Hammer", custom.PieceConfig.PieceTable);
