@@ -136,7 +136,7 @@ namespace PrineLia
         private static ConfigEntry<string> customHammerTabConfig;
         private static readonly Dictionary<string, ConfigEntry<string>> recipeConfigs =
             new Dictionary<string, ConfigEntry<string>>(StringComparer.OrdinalIgnoreCase);
-        private static readonly HashSet<string> IronSoundPrefabs =
+        private static readonly HashSet<string> BannerPrefabs =
             new HashSet<string>(StringComparer.OrdinalIgnoreCase)
             {
                 "RWG_Dragon_Banner",
@@ -271,7 +271,7 @@ namespace PrineLia
             piece.m_description = reg.Description;
             piece.m_groundOnly = false;
 
-            if (IronSoundPrefabs.Contains(reg.PrefabName))
+            if (BannerPrefabs.Contains(reg.PrefabName))
             {
                 piece.m_comfort = 1;
                 // Banner prefabs are matched by name first, so the three banners land in the
@@ -344,15 +344,15 @@ namespace PrineLia
 
             // Only the three banners use the metal hammer sound for both placing and breaking.
             // Everything else uses wood sounds.
-            bool useIronDismantleSound = !string.IsNullOrWhiteSpace(prefabName)
-                && IronSoundPrefabs.Contains(prefabName);
+            bool useMetalSound = !string.IsNullOrWhiteSpace(prefabName)
+                && BannerPrefabs.Contains(prefabName);
 
             GameObject placeVfx = PrefabManager.Instance.GetPrefab("vfx_Place_wood");
             GameObject placeSfx = PrefabManager.Instance.GetPrefab(
-                useIronDismantleSound ? "sfx_build_hammer_metal" : "sfx_build_hammer_wood");
+                useMetalSound ? "sfx_build_hammer_metal" : "sfx_build_hammer_wood");
             GameObject destroyVfx = PrefabManager.Instance.GetPrefab("vfx_destroyed");
             GameObject destroySfx = PrefabManager.Instance.GetPrefab(
-                useIronDismantleSound ? "sfx_build_hammer_metal" : "sfx_wood_break");
+                useMetalSound ? "sfx_build_hammer_metal" : "sfx_wood_break");
 
             if (piece.m_placeEffect == null)
             {
