@@ -424,8 +424,7 @@ namespace PrineLia
             // gives A.
             if (fragmentRoots.Count == 0)
             {
-                Renderer[] renderers = prefab.GetComponentsInChildren<Renderer>(true);
-                foreach (Renderer renderer in renderers)
+                foreach (Renderer renderer in prefab.GetComponentsInChildren<Renderer>(true))
                 {
                     if (renderer == null)
                     {
@@ -478,8 +477,7 @@ namespace PrineLia
 
             // Unity object equality is used here, so the same child reached through both the
             // preset list and the child scan is only added once.
-            bool alreadyAdded = roots.Any(existing => existing == candidate);
-            if (!alreadyAdded)
+            if (!roots.Any(existing => existing == candidate))
             {
                 roots.Add(candidate);
             }
@@ -509,11 +507,9 @@ namespace PrineLia
             List<EffectList.EffectData> effects = (effectList.m_effectPrefabs ?? Array.Empty<EffectList.EffectData>()).ToList();
             // Duplicates are detected by prefab name, ignoring case, not by reference, which
             // matches the comparison used in RemoveEffectsByName.
-            bool alreadyExists = effects.Any(effect => effect != null
+            if (effects.Any(effect => effect != null
                 && effect.m_prefab != null
-                && string.Equals(effect.m_prefab.name, effectPrefab.name, StringComparison.OrdinalIgnoreCase));
-
-            if (alreadyExists)
+                && string.Equals(effect.m_prefab.name, effectPrefab.name, StringComparison.OrdinalIgnoreCase)))
             {
                 return;
             }
@@ -552,9 +548,7 @@ namespace PrineLia
             List<RequirementConfig> requirements = new List<RequirementConfig>();
             // Both commas and semicolons separate entries, and empty entries are dropped. For
             // example, "Wood:5;;Stone:2," gives two requirements.
-            string[] entries = configuredRecipe.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-
-            foreach (string entry in entries)
+            foreach (string entry in configuredRecipe.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string trimmedEntry = entry.Trim();
                 int separator = trimmedEntry.IndexOf(':');
